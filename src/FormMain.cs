@@ -50,7 +50,7 @@ namespace CDiff
                 typeof(DataGridView).GetProperty("DoubleBuffered", System.Reflection.BindingFlags.Instance |
                     System.Reflection.BindingFlags.NonPublic).SetValue(DataGridView2, true, null);
                 // ヘッダに差異アイコンがある場合は読込
-                string iconPath = Application.StartupPath + @"\" + ERROR_ICON;
+                string iconPath = Path.Combine(Application.StartupPath, ERROR_ICON);
                 // A missing icon file only disables the header icon. The paint handler checks for
                 // null and then returns.
                 if (!File.Exists(iconPath))

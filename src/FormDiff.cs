@@ -1,0 +1,12 @@
+using BrarovexSoftwareCore;
+
+namespace CDiff
+{
+    public partial class FormDiff : JSKFormBase
+    {
+        public FormDiff()
+        {
+            InitializeComponent();
+        }
+    }
+}
