@@ -605,9 +605,9 @@ namespace CDiff
                         //ソートキー除外チェックONがつたいるものは除外
                         if (!WithOutList.Contains(colname))
                         {
-                            // Values are joined with no separator, so "ab"+"c" and "a"+"bc" give
-                            // the same combined text and such rows compare equal.
-                            allsb.Append(dt.Rows[i][colname].ToString());
+                            // Each value is written after its length, so "ab"+"c" and "a"+"bc"
+                            // give different combined texts.
+                            allsb.Append(dt.Rows[i][colname].ToString().Length).Append(':').Append(dt.Rows[i][colname]);
                         }
                         //ソートキー列分のみ順番にキー作成
                         if (SortKeyList.Contains(colname))
@@ -617,10 +617,8 @@ namespace CDiff
                     }
                     // The key is the selected column values joined with commas in column order,
                     // not in the order of SortKeyList. Example: key columns B and A with values
-                    // "x" and "y" give "y,x". TrimEnd removes every trailing comma, so a row whose
-                    // last key value is empty or ends in a comma gets the same key as one without
-                    // it.
-                    dt.Rows[i][SORT_KEY] = sortkeysb.ToString().TrimEnd(",".ToCharArray());
+                    // "x" and "y" give "y,x". Only the last comma is removed.
+                    dt.Rows[i][SORT_KEY] = sortkeysb.ToString(0, Math.Max(sortkeysb.Length - 1, 0));
                     dt.Rows[i][ALL_ROW_DATA] = allsb.ToString();
                     dt.Rows[i].EndEdit();
                     //一定数ごとにGCを強制
@@ -779,7 +777,7 @@ namespace CDiff
                             // 除外列以外
                             if (!WithOutList.Contains(headerName))
                             {
-                                if (dvCsv1[Row][Column].ToString() != dvCsv2[Row][Column].ToString())
+                                if (dvCsv1[Row][headerName].ToString() != dvCsv2[Row][headerName].ToString())
                                 {
                                     // 管理用列（比較キーとか計算領域とか差異有無とか）はカウントしない
                                     if ((headerName != SORT_KEY) && (headerName != DIFF_STATUS) && (headerName != ALL_ROW_DATA))
