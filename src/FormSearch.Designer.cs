@@ -63,7 +63,8 @@ namespace CDiff
             this.Controls.Add(this.lblKey);
             this.Controls.Add(this.txtKey);
             this.Controls.Add(this.btnSearch);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
             this.Name = "FormSearch";
             this.Text = "キー検索";
             this.ResumeLayout(false);
