@@ -607,7 +607,8 @@ namespace CDiff
                         {
                             // Each value is written after its length, so "ab"+"c" and "a"+"bc"
                             // give different combined texts.
-                            allsb.Append(dt.Rows[i][colname].ToString().Length).Append(':').Append(dt.Rows[i][colname]);
+                            string value = dt.Rows[i][colname].ToString();
+                            allsb.Append(value.Length).Append(':').Append(value);
                         }
                         //ソートキー列分のみ順番にキー作成
                         if (SortKeyList.Contains(colname))
