@@ -234,8 +234,8 @@ namespace CDiff
             DataGridView1.ColumnWidthChanged -= new DataGridViewColumnEventHandler(DataGridView1_ColumnWidthChanged);
             DataGridView2.ColumnWidthChanged -= new DataGridViewColumnEventHandler(DataGridView2_ColumnWidthChanged);
             //行と列の幅を同期するためのイベントハンドラを削除する
-            DataGridView1.ColumnWidthChanged -= new DataGridViewColumnEventHandler(DataGridView1_ColumnWidthChanged);
-            DataGridView2.ColumnWidthChanged -= new DataGridViewColumnEventHandler(DataGridView2_ColumnWidthChanged);
+            DataGridView1.RowHeightChanged -= new DataGridViewRowEventHandler(DataGridView1_RowHeightChanged);
+            DataGridView2.RowHeightChanged -= new DataGridViewRowEventHandler(DataGridView2_RowHeightChanged);
             //セル移動を連動させるイベントハンドラを削除する
             DataGridView1.CurrentCellChanged -= new EventHandler(DataGridView1_CurrentCellChanged);
             DataGridView2.CurrentCellChanged -= new EventHandler(DataGridView2_CurrentCellChanged);
@@ -385,6 +385,9 @@ namespace CDiff
                         // Clearing beforeHeader makes the next compare reset the key and exclude
                         // lists to their defaults.
                         beforeHeader = ""; // キャンセル時は比較設定のクリアを行う
+                        // The reads are awaited so that they do not change the tables during the
+                        // next compare, and so that their errors are shown.
+                        await Task.WhenAll(taskReadCsv1, taskReadCsv2);
                         return;
                     }
                     SortKeyList = frmSortKeySelect.SortKeyList;
