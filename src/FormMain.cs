@@ -591,10 +591,8 @@ namespace CDiff
         {
             return await Task.Run(() =>
             {
-                StringBuilder allsb;
-                StringBuilder sortkeysb;
-                allsb = new StringBuilder(10000);
-                sortkeysb = new StringBuilder(10000);
+                StringBuilder allsb = new StringBuilder(10000);
+                StringBuilder sortkeysb = new StringBuilder(10000);
 
                 dt.BeginLoadData();
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -1170,7 +1168,7 @@ namespace CDiff
                         // 表示位置 書式とか無視したセル起点から右スペースに展開（UDFとかだと１セルに収まらない）
                         System.Drawing.Rectangle r = e.CellBounds;
                         // 右端から16px手前を開始位置とする
-                        r.X = r.X + r.Size.Width - (16);
+                        r.X = r.X + r.Size.Width - 16;
                         // エラーアイコンの実際サイズよりやや小さめに出す
                         r.Size = new System.Drawing.Size(12, 12);
                         // 縁取りの表示スペース確保のため１行分に（行数は可変なので無視して）
